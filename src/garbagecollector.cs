@@ -8,7 +8,7 @@ using System.Collections;
 public class garbagecollector : MonoBehaviour
 {
 	/// <summary>
-	/// Starts at 1, so the bin is finished after four garbage items arrive (1 + 4 = 5).
+	/// Starts at 1, so the bin is finished after five garbage items arrive (1 + 5 = 6).
 	/// </summary>
 	public int count=1;
 	void Start () 
@@ -197,9 +197,9 @@ public class garbagecollector : MonoBehaviour
 			iTween.MoveTo(col.gameObject,iTween.Hash("x",0,"y",0.11f,"time",1,"islocal",true,"easetype",iTween.EaseType.easeInOutBack));
 			count++;
 			
-			if (count==5) {
+			if (count==6) {
 				GameObject.Find("great").GetComponent<AudioSource>().Play();
-				// Turning off the bin's collider keeps count from passing 5 during the 2.5 second
+				// Turning off the bin's collider keeps count from passing 6 during the 2.5 second
 				// wait.
 				gameObject.GetComponent<BoxCollider>().enabled=false;
 				GameObject.Find("last").GetComponent<ParticleSystem>().Play();
