@@ -66,8 +66,10 @@ public static class Player
 		var onto = Held (ontoName);
 		if (go != null && onto != null) {
 			Engine.Press (go);
-			Engine.Move (go, onto.transform.position);
-			Engine.Touch (go, onto);
+			// The two meet only where the item follows the pointer onto the other.
+			if (Engine.Move (go, onto.transform.position)) {
+				Engine.Touch (go, onto);
+			}
 			Engine.Frame ();
 			Engine.Release (go);
 		}

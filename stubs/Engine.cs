@@ -106,12 +106,11 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Move (GameObject go, Vector3 to)
+		/// <summary>Moves the pointer; true where a script of the object took the drag.</summary>
+		public static bool Move (GameObject go, Vector3 to)
 		{
-			if (Reachable (go)) {
-				Input.mousePosition = to;
-				Send (go, "OnMouseDrag", null);
-			}
+			Input.mousePosition = to;
+			return Reachable (go) && Send (go, "OnMouseDrag", null);
 		}
 
 		public static void Release (GameObject go)
@@ -146,8 +145,8 @@ namespace UnityEngine
 			Out.WriteLine (line);
 		}
 
-		/// <summary>Calls a method by name; one that returns IEnumerator runs as a coroutine.</summary>
-		internal static void Call (MonoBehaviour script, string methodName, object value)
+		/// <summary>Calls a method by name, true where the script has it; one that returns IEnumerator runs as a coroutine.</summary>
+		internal static bool Call (MonoBehaviour script, string methodName, object value)
 		{
 			var key = (script.GetType (), methodName, value != null);
 			if (!methods.TryGetValue (key, out var method)) {
@@ -156,7 +155,7 @@ namespace UnityEngine
 					.FirstOrDefault (m => m.Name == methodName && m.GetParameters ().Length == (value != null ? 1 : 0));
 			}
 			if (method == null) {
-				return;
+				return false;
 			}
 			try {
 				var result = method.Invoke (script, value != null ? new[] { value } : null);
@@ -168,6 +167,7 @@ namespace UnityEngine
 			} catch (TargetInvocationException e) {
 				Fail (script, methodName, e.InnerException);
 			}
+			return true;
 		}
 
 		static void Advance (Routine routine)
@@ -192,11 +192,13 @@ namespace UnityEngine
 			Print ($"[error] {script.GetType ().Name}.{where} on {script.name}: {e.GetType ().Name}: {e.Message}");
 		}
 
-		static void Send (GameObject go, string methodName, object value)
+		static bool Send (GameObject go, string methodName, object value)
 		{
+			bool heard = false;
 			foreach (var script in go.Scripts ()) {
-				Call (script, methodName, value);
+				heard |= Call (script, methodName, value);
 			}
+			return heard;
 		}
 
 		static bool Reachable (GameObject go)

@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RuleTests
+{
+	[Fact]
+	public void Finishing_a_lower_room_again_leaves_the_unlocked_rooms_as_they_are ()
+	{
+		var holders = new[] { "diningroom-scene", "bedroom-scene", "kitchwork" };
+		for (int level = 1; level <= 3; level++) {
+			Play.Enter (level, 4);
+			Play.Held (holders[level - 1]).SendMessage ("nextscene");
+			Engine.Frame ();
+			Assert.Equal (4, PlayerPrefs.GetInt ("level_info"));
+			Assert.Equal (1, Engine.SceneIndex);
+		}
+	}
+
+	[Fact]
+	public void Each_bin_closes_at_its_last_piece_and_counts_a_piece_once ()
+	{
+		for (int level = 1; level <= 4; level++) {
+			Play.Enter (level, level);
+			var drops = Rooms.Litter (level);
+			Play.Commands (drops[0]);
+			Play.Commands (drops.Take (drops.Length - 1).ToArray ());
+			Play.Commands ("wait 3");
+			Assert.True (Play.Held (Rooms.Bins[level - 1].bin).activeInHierarchy, "room " + level);
+			if (level == 1) {
+				Assert.False (Play.ButtonOn ("light"));
+			}
+
+			Play.Commands (drops[^1], "wait 3");
+			Assert.False (Play.Held (Rooms.Bins[level - 1].bin).activeInHierarchy, "room " + level);
+			if (level == 1) {
+				Assert.True (Play.ButtonOn ("light"));
+			}
+		}
+	}
+
+	[Fact]
+	public void A_stain_waits_for_the_one_before_it ()
+	{
+		var rooms = new (string tool, string first, string second, Func<bool> started)[] {
+			("viper1", "dust", "dust2", () => GameManager.Instance.d2),
+			("viper3", "dust1", "dust2", () => GameManager.Instance.d8),
+			("viper3a", "dust1a", "dust2a", () => GameManager.Instance.f8),
+		};
+		for (int level = 1; level <= 3; level++) {
+			var (tool, first, second, started) = rooms[level - 1];
+			Play.Enter (level, level);
+			Play.Commands ($"drag {tool} {second}");
+			Assert.False (started ());
+			Assert.True (Play.Held (second).GetComponent<BoxCollider> ().enabled);
+
+			Play.Commands ($"drag {tool} {first}", "wait 20", $"drag {tool} {second}");
+			Assert.True (started ());
+			Play.Commands ("wait 20");
+		}
+	}
+
+	[Fact]
+	public void A_window_is_done_at_the_fourth_spray_and_not_before ()
+	{
+		var rooms = new (string holder, string spray, string tool, string done)[] {
+			("diningroom-scene", "window_repiar", "window_tool", "next"),
+			("bedroom-scene", "window_repiar2", "window_tool2", "next"),
+			("kitchwork", "window_repiar2a", "window_tool2a", "onbtn"),
+		};
+		for (int level = 1; level <= 3; level++) {
+			var (holder, spray, tool, done) = rooms[level - 1];
+			Play.Enter (level, level);
+			Play.Held (holder).SendMessage (spray);
+			Play.Commands ($"click {tool}", $"click {tool}", $"click {tool}");
+			Assert.False (Play.ButtonOn (done), "room " + level);
+
+			Play.Commands ($"click {tool}");
+			Assert.True (Play.ButtonOn (done), "room " + level);
+		}
+	}
+
+	[Fact]
+	public void A_dragged_item_follows_the_pointer_and_goes_back_on_release ()
+	{
+		Play.Enter (1, 1);
+		var leg = Play.Held ("chair1leg");
+		var drag = leg.GetComponent<Drag> ();
+		var heard = "";
+		drag.ActionDownEvent += () => heard += "down ";
+		drag.ActionMoveEvent += () => heard += "move ";
+		drag.ActionUpEvent += () => heard += "up";
+		var start = leg.transform.position;
+
+		Engine.Press (leg);
+		Engine.Move (leg, new Vector3 (3, 4, 0));
+		Assert.Equal ((3f, 4f), (leg.transform.position.x, leg.transform.position.y));
+		Engine.Release (leg);
+		Assert.Equal (start, leg.transform.position);
+		Assert.Equal ("down move up", heard);
+	}
+
+	[Fact]
+	public void The_rooms_put_their_trails_on_the_bg_layer ()
+	{
+		Scenes.Register ();
+		var rooms = new (int index, Func<TrailRenderer[]> trails, int order)[] {
+			(2, () => Play.Held ("diningroom-scene").GetComponent<dine_clean> ().trail.Append (Play.Held ("diningroom-scene").GetComponent<dine_clean> ().traila).ToArray (), 5),
+			(3, () => Play.Held ("bedroom-scene").GetComponent<rend> ().trail1.Append (Play.Held ("bedroom-scene").GetComponent<rend> ().trail1a).ToArray (), 6),
+			(4, () => Play.Held ("kitchwork").GetComponent<kitchenwork> ().trail1.Append (Play.Held ("kitchwork").GetComponent<kitchenwork> ().trail1b).ToArray (), 5),
+			(5, () => Play.Held ("garden-scene").GetComponent<garden> ().trail2.Append (Play.Held ("garden-scene").GetComponent<garden> ().trail2a).ToArray (), 5),
+		};
+		foreach (var (index, trails, order) in rooms) {
+			Engine.Boot (index);
+			Engine.Frame ();
+			Assert.All (trails (), trail => Assert.Equal (("bg", order), (trail.sortingLayerName, trail.sortingOrder)));
+		}
+	}
+}
