@@ -200,7 +200,8 @@ namespace UnityEngine
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
-		public override string ToString () => FormattableString.Invariant ($"({x:0.##}, {y:0.##}, {z:0.##})");
+		// Rounded first, so that a tiny negative shows as 0 rather than -0.
+		public override string ToString () => FormattableString.Invariant ($"({Math.Round (x, 2) + 0:0.##}, {Math.Round (y, 2) + 0:0.##}, {Math.Round (z, 2) + 0:0.##})");
 	}
 
 	public struct Color
