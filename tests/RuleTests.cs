@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -105,16 +106,25 @@ public class RuleTests
 	public void The_rooms_put_their_trails_on_the_bg_layer ()
 	{
 		Scenes.Register ();
-		var rooms = new (int index, Func<TrailRenderer[]> trails, int order)[] {
-			(2, () => Play.Held ("diningroom-scene").GetComponent<dine_clean> ().trail.Append (Play.Held ("diningroom-scene").GetComponent<dine_clean> ().traila).ToArray (), 5),
-			(3, () => Play.Held ("bedroom-scene").GetComponent<rend> ().trail1.Append (Play.Held ("bedroom-scene").GetComponent<rend> ().trail1a).ToArray (), 6),
-			(4, () => Play.Held ("kitchwork").GetComponent<kitchenwork> ().trail1.Append (Play.Held ("kitchwork").GetComponent<kitchenwork> ().trail1b).ToArray (), 5),
-			(5, () => Play.Held ("garden-scene").GetComponent<garden> ().trail2.Append (Play.Held ("garden-scene").GetComponent<garden> ().trail2a).ToArray (), 5),
-		};
-		foreach (var (index, trails, order) in rooms) {
-			Engine.Boot (index);
-			Engine.Frame ();
-			Assert.All (trails (), trail => Assert.Equal (("bg", order), (trail.sortingLayerName, trail.sortingOrder)));
-		}
+		var dining = Open<dine_clean> (2, "diningroom-scene");
+		OnBg (dining.trail.Append (dining.traila), 5);
+		var bedroom = Open<rend> (3, "bedroom-scene");
+		OnBg (bedroom.trail1.Append (bedroom.trail1a), 6);
+		var kitchen = Open<kitchenwork> (4, "kitchwork");
+		OnBg (kitchen.trail1.Append (kitchen.trail1b), 5);
+		var garden = Open<garden> (5, "garden-scene");
+		OnBg (garden.trail2.Append (garden.trail2a), 5);
+	}
+
+	static T Open<T> (int index, string holder) where T : Component
+	{
+		Engine.Boot (index);
+		Engine.Frame ();
+		return Play.Held (holder).GetComponent<T> ();
+	}
+
+	static void OnBg (IEnumerable<TrailRenderer> trails, int order)
+	{
+		Assert.All (trails, trail => Assert.Equal (("bg", order), (trail.sortingLayerName, trail.sortingOrder)));
 	}
 }
