@@ -53,7 +53,6 @@ namespace UnityEngine
 			foreach (var o in objects) {
 				o.destroyed = true;
 			}
-			objects.Clear ();
 			routines.Clear ();
 			doomed.Clear ();
 			pendingScene = index;
