@@ -191,7 +191,7 @@ namespace UnityEngine
 			Print ($"[error] {script.GetType ().Name}.{where} on {script.name}: {e.GetType ().Name}: {e.Message}");
 		}
 
-		static bool Send (GameObject go, string methodName, object value)
+		internal static bool Send (GameObject go, string methodName, object value)
 		{
 			bool heard = false;
 			foreach (var script in go.Scripts ()) {

@@ -97,9 +97,7 @@ namespace UnityEngine
 		/// <summary>Calls the method on each of the object's scripts; an IEnumerator one runs as a coroutine.</summary>
 		public void SendMessage (string methodName, object value = null)
 		{
-			foreach (var script in Scripts ()) {
-				Engine.Call (script, methodName, value);
-			}
+			Engine.Send (this, methodName, value);
 		}
 
 		internal MonoBehaviour[] Scripts ()
