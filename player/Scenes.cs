@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The scene table (shared/scenes.md): for each scene only what the scripts cannot make for
+/// The scene table: for each scene only what the scripts cannot make for
 /// themselves. Every other object that a script looks up is the engine stand-in's blank placeholder.
 /// </summary>
 public static class Scenes

@@ -39,7 +39,7 @@ static class Play
 	public static bool ButtonOn (string name) => Held (name).GetComponent<tk2dButton> ().enabled;
 }
 
-/// <summary>Each room's litter and bin, and its play from shared/scenes.md after the litter.</summary>
+/// <summary>Each room's litter and bin, and the commands that play it to its end after the litter, in order.</summary>
 static class Rooms
 {
 	public static readonly (string bin, string[] litter)[] Bins = {

@@ -12,7 +12,7 @@ public class RoomTests
 		"amazing ham great ham amazing",
 	};
 
-	/// <summary>Plays the room from its start through its next button, as shared/scenes.md orders it.</summary>
+	/// <summary>Plays the room from its start through its next button, in the order of Rooms in tests/Play.cs.</summary>
 	static string PlayRoom (int level)
 	{
 		var output = Play.Enter (level, level);
