@@ -218,7 +218,7 @@ public class Drag : MonoBehaviour
                 GameObject.Find("windowcrack").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, GameObject.Find("windowcrack").GetComponent<SpriteRenderer>().color.a - 0.25f);
             }
         }
-        if (GameManager.Instance.spraying2 == true)
+        if (GameManager.Instance.spraying2 == true && gameObject.transform.name == "window_tool2")
         {
 
             iTween.Stop(GameObject.Find("hand2b"));

@@ -65,16 +65,17 @@ public class RuleTests
 	[Fact]
 	public void A_window_is_done_at_the_fourth_spray_and_not_before ()
 	{
-		var rooms = new (string holder, string spray, string tool, string done)[] {
-			("diningroom-scene", "window_repiar", "window_tool", "next"),
-			("bedroom-scene", "window_repiar2", "window_tool2", "next"),
-			("kitchwork", "window_repiar2a", "window_tool2a", "onbtn"),
+		var rooms = new (string holder, string spray, string tool, string other, string done)[] {
+			("diningroom-scene", "window_repiar", "window_tool", "chair1leg", "next"),
+			("bedroom-scene", "window_repiar2", "window_tool2", "pillow", "next"),
+			("kitchwork", "window_repiar2a", "window_tool2a", "item1", "onbtn"),
 		};
 		for (int level = 1; level <= 3; level++) {
-			var (holder, spray, tool, done) = rooms[level - 1];
+			var (holder, spray, tool, other, done) = rooms[level - 1];
 			Play.Enter (level, level);
 			Play.Held (holder).SendMessage (spray);
-			Play.Commands ($"click {tool}", $"click {tool}", $"click {tool}");
+			// Pressing another item while spraying leaves the window as it is.
+			Play.Commands ($"click {other}", $"click {tool}", $"click {tool}", $"click {tool}");
 			Assert.False (Play.ButtonOn (done), "room " + level);
 
 			Play.Commands ($"click {tool}");
