@@ -7,11 +7,9 @@ public class garden : MonoBehaviour
 	public TrailRenderer[] trail2;
 	public TrailRenderer trail2a;
 	IEnumerator Start(){
-		var i=0;
-		while(i<13){
+		for(int i=0;i<13;i++){
 				trail2[i].sortingLayerName="bg";
 				trail2[i].sortingOrder=5;
-			i++;
 		}
 		trail2a.sortingLayerName="bg";
 		trail2a.sortingOrder=5;
