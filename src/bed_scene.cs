@@ -101,7 +101,7 @@ public class bed_scene : MonoBehaviour {
 		iTween.ScaleTo(GameObject.Find("spray2"), iTween.Hash("x", -1f, "y", 1f, "time", 1f, "easetype",iTween.EaseType.linear));
 		GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
 		iTween.MoveTo(GameObject.Find("window_tool2"), iTween.Hash("x",2.41f,"time", 1f, "islocal",true, "easetype", iTween.EaseType.easeInOutBack ));
-		// The scene start resets this flag, and it stays true until the scene reloads.
+		// The scene start resets this flag, and Drag clears it once the window is done.
 		GameManager.Instance.spraying2=true;
 		GameObject.Find("window_tool2").AddComponent<Drag>();		
 	}
