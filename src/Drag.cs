@@ -202,7 +202,7 @@ public class Drag : MonoBehaviour
                 GameObject.Find("shower").GetComponent<AudioSource>().Play();
                 // Each press lowers the crack's alpha by 0.25 and resets its tint to white, so a
                 // crack starting at alpha 1 goes 0.75, 0.5, 0.25, 0 and is cleared on the fourth
-                // press. Further presses push alpha below zero.
+                // press.
                 GameObject.Find("windowcrack1a").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, GameObject.Find("windowcrack1a").GetComponent<SpriteRenderer>().color.a - 0.25f);
             }
             
